@@ -639,9 +639,9 @@ namespace Callevan.Pos.Bridge.stub
         {
             try
             {
+                var terminal = TerminalFactory.Create(Int32.Parse(textAutoPort.Text));
                 SaveTerminalConfig();
-
-                _terminal = TerminalFactory.Create(Int32.Parse(textAutoPort.Text));
+                _terminal = terminal;
 
                 comboTerminal.Enabled = false;
 
@@ -739,7 +739,7 @@ namespace Callevan.Pos.Bridge.stub
             var typeName = _terminal.GetType().Name;
             textPairingDeviceId.Text = Registry.GetString(typeName + "_PairingDeviceId", textPairingDeviceId.Text);
             textHostName.Text = Registry.GetString(typeName + "_Host", textHostName.Text);
-            textPort.Text = Registry.GetString(typeName + "_Port", textPort.Text);
+            textPort.Text = Registry.GetString(typeName + "_Port", String.Empty);
             textUsername.Text = Registry.GetString(typeName + "_Username", textUsername.Text);
             textPassword.Text = Registry.GetString(typeName + "_Password", textPassword.Text);
 
