@@ -1,0 +1,9 @@
+using System;
+
+namespace Callevan.Pos.Bridge
+{
+    public class ProcessReferralEventArgs : EventArgs
+    {
+        public string AuthorisationCode { get; set; }
+    }
+}

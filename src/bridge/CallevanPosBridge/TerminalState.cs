@@ -1,0 +1,10 @@
+namespace Callevan.Pos.Bridge
+{
+    public enum TerminalState
+    {
+        Disconnected,
+        Connected,
+        LoggedIn,
+        InUse
+    }
+}

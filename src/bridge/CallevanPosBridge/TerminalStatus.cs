@@ -1,0 +1,10 @@
+namespace Callevan.Pos.Bridge
+{
+    public enum TerminalStatus
+    {
+        PresentCard,
+        Authorising,
+        Receipt,
+        Complete
+    }
+}

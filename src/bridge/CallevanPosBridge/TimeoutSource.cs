@@ -1,0 +1,7 @@
+namespace Callevan.Pos.Bridge
+{
+    public enum TimeoutSource
+    {
+        SharedLogin
+    }
+}

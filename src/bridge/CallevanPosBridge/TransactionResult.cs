@@ -1,0 +1,10 @@
+namespace Callevan.Pos.Bridge
+{
+    public enum TransactionResult
+    {
+        Approved,
+        Declined,
+        Cancelled,
+        Failed
+    }
+}

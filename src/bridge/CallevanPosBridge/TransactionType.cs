@@ -1,0 +1,8 @@
+namespace Callevan.Pos.Bridge
+{
+    public enum TransactionType
+    {
+        Sale,
+        Refund
+    }
+}
