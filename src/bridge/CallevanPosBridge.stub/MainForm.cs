@@ -283,9 +283,9 @@ namespace Callevan.Pos.Bridge.stub
         {
             try
             {
-                _terminal.TerminalConfiguration.PrintReceiptsOnTerminal = checkTerminalPrinter.Checked;
-                _terminal.TerminalConfiguration.Username = textUsername.Text;
-                _terminal.TerminalConfiguration.Password = textPassword.Text;
+                Program.SafeInvoke(checkTerminalPrinter, d => _terminal.TerminalConfiguration.PrintReceiptsOnTerminal = d.Checked);
+                Program.SafeInvoke(textUsername, d => _terminal.TerminalConfiguration.Username = d.Text);
+                Program.SafeInvoke(textPassword, d => _terminal.TerminalConfiguration.Password = d.Text);
 
                 bool result = _terminal.SharedLogin();
                 Program.SafeInvoke(textCommandResult, d => d.Text = result.ToString());
