@@ -62,7 +62,7 @@ namespace Callevan.Pos.Bridge.stub
         private Button buttonBridgeDetails;
         private GroupBox groupTerminal;
         private ComboBox comboTerminal;
-        private Label label1;
+        private Label labelTerminal;
         private Button buttonDiscoverDevices;
         private TextBox textUsername;
         private Label labelUsername;
@@ -832,7 +832,7 @@ namespace Callevan.Pos.Bridge.stub
             this.textAutoPort = new System.Windows.Forms.TextBox();
             this.buttonDiscoverDevices = new System.Windows.Forms.Button();
             this.comboTerminal = new System.Windows.Forms.ComboBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelTerminal = new System.Windows.Forms.Label();
             this.groupPairing = new System.Windows.Forms.GroupBox();
             this.labelPairingNote = new System.Windows.Forms.Label();
             this.buttonPair = new System.Windows.Forms.Button();
@@ -1372,7 +1372,7 @@ namespace Callevan.Pos.Bridge.stub
             this.groupTerminal.Controls.Add(this.buttonDiscoverDevices);
             this.groupTerminal.Controls.Add(this.buttonBridgeDetails);
             this.groupTerminal.Controls.Add(this.comboTerminal);
-            this.groupTerminal.Controls.Add(this.label1);
+            this.groupTerminal.Controls.Add(this.labelTerminal);
             this.groupTerminal.Location = new System.Drawing.Point(12, 12);
             this.groupTerminal.Name = "groupTerminal";
             this.groupTerminal.Size = new System.Drawing.Size(830, 55);
@@ -1414,14 +1414,14 @@ namespace Callevan.Pos.Bridge.stub
             this.comboTerminal.TabIndex = 1;
             this.comboTerminal.SelectedIndexChanged += new System.EventHandler(this.comboTerminal_SelectedIndexChanged);
             // 
-            // label1
+            // labelTerminal
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(7, 22);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(50, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Terminal:";
+            this.labelTerminal.AutoSize = true;
+            this.labelTerminal.Location = new System.Drawing.Point(7, 22);
+            this.labelTerminal.Name = "labelTerminal";
+            this.labelTerminal.Size = new System.Drawing.Size(50, 13);
+            this.labelTerminal.TabIndex = 0;
+            this.labelTerminal.Text = "Terminal:";
             // 
             // groupPairing
             // 
